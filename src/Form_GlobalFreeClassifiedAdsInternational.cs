@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
-using Serenity.Services;
-using Microsoft.Web.WebView2.DevToolsProtocolExtension;
 using Sunny.UI;
 using WebView2.DevTools.Dom;
 using Newtonsoft.Json;

@@ -1,5 +1,4 @@
 using Obsalin.Shared;
-using Serenity.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +28,7 @@ namespace Obsalin
                 {
                     string CategoryFiltee = Api.GetValidUrlEnding(item.Link);
 
-                    if (TopParentUL.StartsWith(CategoryFiltee.ToLower()) == false || 
+                    if (CategoryFiltee.ToLower().StartsWith(TopParentUL) == false || 
                         (Api.GetTotalSegments(TopParentUL) + 1) != Api.GetTotalSegments(CategoryFiltee))
                     {
                         ListCategories.Data.Remove(item);
@@ -40,7 +39,7 @@ namespace Obsalin
                 {
                     string Filtered = Api.GetValidUrlEnding(treenode.Tag.ToString());
 
-                    int SegmentDot = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedCategoryFromServer.Data[0].Link)) + 2;
+                    int SegmentDot = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedCategoryFromServer.Data[0].Link)) + 1;
 
                     var ListCat = ListCategories.Data.ToList();
 
@@ -88,7 +87,7 @@ namespace Obsalin
                 {
                     string LocationFiltee = Api.GetValidUrlEnding(item.Link);
 
-                    if (TopParentUL.StartsWith(LocationFiltee.ToLower()) == false ||
+                    if (LocationFiltee.ToLower().StartsWith(TopParentUL) == false ||
                         (Api.GetTotalSegments(TopParentUL) + 1) != Api.GetTotalSegments(LocationFiltee))
                     {
                         ListLocations.Data.Remove(item);
@@ -99,7 +98,7 @@ namespace Obsalin
                 {
                     string Filtered = Api.GetValidUrlEnding(treenode.Tag.ToString());
 
-                    int SegmentDot = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedLocationFromServer.Data[0].Link)) + 2;
+                    int SegmentDot = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedLocationFromServer.Data[0].Link)) + 1;
 
                     var ListCat = ListLocations.Data.ToList();
 

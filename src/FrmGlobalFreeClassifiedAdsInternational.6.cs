@@ -9,12 +9,9 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using AngleSharp;
 using AngleSharp.Dom;
-using Model.BaseModel;
-using Model.Shared;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Obsalin.Shared;
-using Serenity.ComponentModel;
 using Sunny.UI;
 using Z.ExtensionMethods;
 
@@ -39,6 +36,7 @@ namespace Obsalin
                 /* SETTING */
                 Session.Category = Category.Text;
                 Session.Country = Country.Text;
+                if (LimitResults.Text == "∞") LimitResults.Text = "111";
                 Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
                 Session.IsDebug = IsDebug.Checked;
                 Session.IsLoadImage = IsLoadImages.Checked;
@@ -53,7 +51,6 @@ namespace Obsalin
                 Log.ClearData();
                 Result.ClearData();
                 Session.Targets.Clear();
-                if (LimitResults.Text == "∞") LimitResults.Text = "111";
 
                 /* CLONE SETTING TO SESSION */
                 Session.SearchKeyword = "";
@@ -82,6 +79,7 @@ namespace Obsalin
                 Session.IsProcessing = true;
                 Session.IsStopScroll = false;
                 BtnProses.Text = BaseConfig<CT>.Current.Stop;
+                BtnProses.Enabled = true;
 
                 /* RESET */
                 Session.JmlInsert = 0;

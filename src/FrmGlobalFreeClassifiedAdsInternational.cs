@@ -92,6 +92,19 @@ namespace Obsalin
         {
             InitializeComponent();
             this.Account = account;
+            FrmMenu = frmMenu;
+            Session = LoadSession();
+            Log = new AxLog { Dock = DockStyle.Fill };
+            TabLogs.Controls.Add(Log);
+            Result = new AxScrape { Dock = DockStyle.Fill };
+            Result.OpenUrl += OnResultOpenUrl;
+            TabResult.Controls.Add(Result);
+            SetupBrowser();
+            TranslateForm();
+            App.TranslateForms.Add(this);
+            timerSaveToDb.Elapsed += OnTimerSaveToDb;
+            timerSaveSetting.Elapsed += (s, e) => Invoke((Action)(() => SaveSession(false)));
+            RefreshSaveToList();
         }
 
         private void BtnProses_Click(object sender, EventArgs e)
@@ -263,6 +276,7 @@ namespace Obsalin
         {
             Invoke((Action)(() =>
             {
+                AfterProcess();
             }));
         }
 

@@ -22,3 +22,9 @@ namespace Obsalin
         }
     }
 }
+
+namespace Obsalin
+{
+    /// <summary>OlxUser's data; nothing reads a member of it.</summary>
+    public class OlxUserData { }
+}

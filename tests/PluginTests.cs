@@ -1,0 +1,20 @@
+using System.Linq;
+using Obsalin;
+using Xunit;
+
+public class PluginTests
+{
+    [Fact]
+    public void The_host_names_the_plugin_gets_its_window_and_resets_its_count()
+    {
+        using (var ui = new Ui())
+        {
+            var plugin = ui.Open();
+            Assert.Equal("ab-3", plugin.Name());
+            Assert.Contains(plugin.FrmPlugin, plugin.PluginForm().Controls.Cast<System.Windows.Forms.Control>());
+            plugin.FrmPlugin.CountNewMessage = 4;
+            plugin.ResetCount();
+            Assert.Equal(0, plugin.FrmPlugin.CountNewMessage);
+        }
+    }
+}
