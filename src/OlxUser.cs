@@ -21,10 +21,7 @@ namespace Obsalin
             }
         }
     }
-}
 
-namespace Obsalin
-{
     /// <summary>OlxUser's data; nothing reads a member of it.</summary>
     public class OlxUserData { }
 }

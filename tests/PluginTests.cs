@@ -5,7 +5,7 @@ using Xunit;
 public class PluginTests
 {
     [Fact]
-    public void The_host_names_the_plugin_gets_its_window_and_resets_its_count()
+    public void The_host_names_the_plugin_gets_its_window_resets_its_count_and_stops_it()
     {
         using (var ui = new Ui())
         {
@@ -15,6 +15,9 @@ public class PluginTests
             plugin.FrmPlugin.CountNewMessage = 4;
             plugin.ResetCount();
             Assert.Equal(0, plugin.FrmPlugin.CountNewMessage);
+            ui.Session.IsProcessing = true;
+            plugin.Stop();
+            Assert.False(ui.Session.IsProcessing);
         }
     }
 }
