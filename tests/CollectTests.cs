@@ -21,8 +21,12 @@ public class CollectTests
         '3': [ { Text: 'World', Link: 'http://localhost/l' } ],
         '4': [ { Text: 'North', Link: 'http://localhost/l/north' } ] } }";
 
-    private static string[] Tree(Ui ui, string picker) =>
-        ui.Get<FrmCategory>(picker).TreeCategory.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).Prepend(ui.Get<FrmCategory>(picker).TreeCategory.Nodes[0].Text).ToArray();
+    /// <summary>The picker's top entry, then the entries right under it.</summary>
+    private static string[] Tree(Ui ui, string picker)
+    {
+        var top = ui.Get<FrmCategory>(picker).TreeCategory.Nodes[0];
+        return new[] { top.Text }.Concat(top.Nodes.Cast<TreeNode>().Select(n => n.Text)).ToArray();
+    }
 
     [Fact]
     public void The_hosts_start_fills_both_trees_from_the_server_data_and_readies_the_browser()
