@@ -25,6 +25,8 @@ namespace Translate.GlobalFreeClassifiedInternational
 
         public string GetDetail { get; set; } = "Get detail";
 
+        public string GetList { get; set; } = "Get list";
+
         public string GoToPage { get; set; } = "Go to page";
 
         public string Interval { get; set; } = "Interval";

@@ -21,7 +21,7 @@ public partial class FrmGlobalFreeClassifiedAdsInternational : FrmWithCallBack
     /// Invoke runs the update on the UI thread, so a worker can call this. For example, inSecond 5
     /// ends the text with "(Please wait 5 seconds, before continue ...)".
     /// </summary>
-    public void ShowWaiting(int inSecond) => Invoke(new Action(() => LblData.Text = "Data : " + Result.ResultCount(ToolName) + $" (Please wait {inSecond} seconds, before continue ...)"));
+    public void ShowWaiting(int inSecond) => Invoke(new Action(() => LblData.Text = "Data : " + Result?.ResultCount(ToolName) + $" (Please wait {inSecond} seconds, before continue ...)"));
     /// <summary>
     /// Does nothing when Log is null.
     /// </summary>

@@ -17,7 +17,7 @@ namespace Obsalin
 
             ListCategories = await Api.API_GetCategoryOrLocationList(CSite, "2", Browser, CallFromRefresh, 5);
 
-            ListLocations = await Api.API_GetCategoryOrLocationList(CSite, "4", Browser, CallFromRefresh, RsSelectedLocationFromServer.Data.Count);
+            ListLocations = await Api.API_GetCategoryOrLocationList(CSite, "4", Browser, CallFromRefresh, RsSelectedLocationFromServer.Data?.Count ?? 0);
 
 
             if (RsSelectedCategoryFromServer.Data != null)
@@ -150,10 +150,6 @@ namespace Obsalin
             {
                 Step = 1;
 
-                await this.SetDataList();
-
-                Step = 2;
-
                 int DurationTotal = 10000;
 
                 int Time_Elapsed = 0;
@@ -164,9 +160,13 @@ namespace Obsalin
                     Time_Elapsed++;
                 }
 
-                Step = 3;
+                Step = 2;
 
                 await Browser.InitBrowser();
+
+                Step = 3;
+
+                await this.SetDataList();
             }
             catch (Exception ex)
             {

@@ -90,7 +90,7 @@ namespace Obsalin
                 /* SAVE TO DATABASE */
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
                 bStep = 6;
 
@@ -100,6 +100,7 @@ namespace Obsalin
             catch (Exception ex)
             {
                 AddLog(string.Format("{0} {1}", bStep, ex.Message), "Exception", false);
+                StopScrape();
             }
         }
     }

@@ -115,7 +115,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ee)
             {
@@ -159,7 +159,7 @@ namespace Obsalin
             LblOptions.Text = c.Options;
             IsSaveOnlyHasPhone.Text = c.IsSaveOnlyHasPhone;
             LblInterval.Text = c.Interval;
-            LblIntervalList.Text = c.GetDetail;
+            LblIntervalList.Text = c.GetList;
             LblIntervalNextPage.Text = c.NextPage;
             LblIntervalDetail.Text = c.GetDetail;
             LblSecond1.Text = c.Seconds;

@@ -187,13 +187,13 @@ namespace Obsalin.Shared
         /// <summary>Raised for a blocked response; the stand-in loads no sub-resources, so it blocks none.</summary>
         public event EventHandler<ObsalinEventArgs> ResponseFiltered;
 
-        /// <summary>Opens the configured first page, then tells that the browser is ready.</summary>
-        public Task InitBrowser()
+        /// <summary>Makes the browser's core, opens the configured first page, then tells that the browser is ready.</summary>
+        public async Task InitBrowser()
         {
+            await Browser.EnsureCoreWebView2Async();
             BrowserInitiated?.Invoke();
             if (Uri.TryCreate(Cfg.OpeningUrl, UriKind.Absolute, out var url)) Browser.Source = url;
             BrowserReady?.Invoke();
-            return Task.CompletedTask;
         }
 
         /// <summary>Makes the driver, opens the address when one is given, then tells that the driver is there.</summary>

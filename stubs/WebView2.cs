@@ -41,12 +41,14 @@ namespace Microsoft.Web.WebView2.WinForms
     {
         private Uri source;
 
-        public WebView2()
-        {
-            CoreWebView2 = new CoreWebView2(this);
-        }
+        /// <summary>Null until EnsureCoreWebView2Async has made it, as in the real control.</summary>
+        public CoreWebView2 CoreWebView2 { get; private set; }
 
-        public CoreWebView2 CoreWebView2 { get; }
+        public Task EnsureCoreWebView2Async()
+        {
+            CoreWebView2 = CoreWebView2 ?? new CoreWebView2(this);
+            return Task.CompletedTask;
+        }
 
         /// <summary>The page last loaded; a page that can't be had loads as an empty document.</summary>
         internal IDocument Document { get; private set; } = new HtmlParser().ParseDocument("");

@@ -34,7 +34,7 @@ public class CollectTests
         using (var ui = new Ui())
         {
             ui.Write("server.json", Server);
-            ui.Open().Start();
+            ui.Open();
             Ui.Pump(() => !ui.Get<UIButton>("BtnContinue").Visible);
             Assert.Equal(new[] { "All", "Cars", "Jobs" }, Tree(ui, "FrmCategory"));
             Assert.Equal(new[] { "World", "North" }, Tree(ui, "FrmLocation"));
@@ -42,14 +42,15 @@ public class CollectTests
     }
 
     [Fact]
-    public void Start_with_no_location_list_logs_the_error_and_leaves_the_window_usable()
+    public void Start_with_no_location_list_still_fills_the_category_tree()
     {
         using (var ui = new Ui())
         {
             ui.Write("server.json", Server.Replace("'3'", "'x3'"));
-            ui.Open().Start();
-            Ui.Pump(() => ui.LogLines.Any(l => l.Contains("[1]")));
-            Assert.True(ui.Get<UIButton>("BtnProses").Enabled);
+            ui.Open();
+            Assert.Equal(new[] { "All", "Cars", "Jobs" }, Tree(ui, "FrmCategory"));
+            Assert.Empty(ui.Get<FrmCategory>("FrmLocation").TreeCategory.Nodes);
+            Assert.Empty(ui.LogLines);
         }
     }
 
@@ -70,7 +71,7 @@ public class CollectTests
             };
             ui.Write("sessions/ab-3.json", JsonConvert.SerializeObject(session));
             ui.Write("server.json", Server);
-            ui.Open().Start();
+            ui.Open();
             Ui.Pump(() => !ui.Get<UIComboBox>("Category").Enabled && ui.Get<UIButton>("BtnProses").Text == CT.Current.Stop);
             Ui.Pump(() => ui.Get<UIComboBox>("Category").Enabled);
 

@@ -44,6 +44,7 @@ public sealed class Ui : IDisposable
         Plugin?.PluginForm().Close();
         Plugin = new AppPlugin(new Account { Code = "ab", Id = "3" }, new FrmMenu());
         Plugin.PluginForm().Show();
+        Plugin.Start();
         return Plugin;
     }
 

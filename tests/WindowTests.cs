@@ -43,7 +43,7 @@ public class WindowTests
     }
 
     [Fact]
-    public void Start_without_a_checked_list_warns_and_starts_nothing()
+    public void Start_without_a_checked_list_or_a_number_for_the_limit_starts_nothing()
     {
         using (var ui = OpenWithList())
         {
@@ -52,6 +52,12 @@ public class WindowTests
             Assert.Equal(new[] { Labels.SelectListBeforeStart }, ui.Warnings);
             Assert.False(ui.Session.IsProcessing);
             Assert.True(ui.Get<UIButton>("BtnProses").Enabled);
+
+            ui.Get<UIComboTreeView>("SaveToList").Nodes[0].Checked = true;
+            ui.Get<UITextBox>("LimitResults").Text = "ten";
+            ui.Get<UIButton>("BtnProses").PerformClick();
+            Assert.False(ui.Session.IsProcessing);
+            Assert.True(ui.Get<UIButton>("BtnProses").Enabled && ui.Get<UIComboBox>("Category").Enabled);
         }
     }
 
