@@ -173,7 +173,7 @@ namespace Obsalin
             this.Controls.Add(this.Tab1);
             this.Tab1.BringToFront();
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
-            this.Load += new System.EventHandler(this.FrmInstagramSetting_Load);
+            this.Load += new System.EventHandler(this.FrmGlobalFreeClassifiedAdsInternationalSetting_Load);
         }
     }
 }

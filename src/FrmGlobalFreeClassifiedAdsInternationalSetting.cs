@@ -7,7 +7,7 @@ namespace Obsalin
     public partial class FrmGlobalFreeClassifiedAdsInternationalSetting : UIEditForm
     {
         private AppSession Session;
-        private bool SdhInit = false;
+        private bool IsLoaded = false;
 
         private System.ComponentModel.IContainer components = null;
         private UITabControl Tab1;
@@ -62,22 +62,21 @@ namespace Obsalin
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
 
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsLoaded) SetFilterPhoneInitial();
         }
 
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmGlobalFreeClassifiedAdsInternationalSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
 
-            SdhInit = true;
+            IsLoaded = true;
 
             SetFilterPhoneInitial();
         }
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var o = new AppSettings();
-            SetCfg(o);
+            SetCfg(new AppSettings());
         }
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
         {
@@ -125,7 +124,7 @@ namespace Obsalin
 
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsLoaded) SetFilterPhoneInitial();
         }
 
         public void SetCfg(AppSettings cfg)
@@ -180,16 +179,15 @@ namespace Obsalin
 
                 if (string.IsNullOrEmpty(PhoneFormat.Text) == false && string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                 {
-                    var s1 = PhoneFormat.Text.GetBetween("婁", "䐹");
-                    bool s2 = string.IsNullOrEmpty(FilterPhoneInitial.Text) == false;
+                    var prefix = PhoneFormat.Text.GetBetween("婁", "䐹");
 
-                    if (s2)
+                    if (string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                     {
-                        var data = FilterPhoneInitial.Text.Split("遶", StringSplitOptions.None);
+                        var initials = FilterPhoneInitial.Text.Split("遶", StringSplitOptions.None);
                         var list = new List<string>();
-                        foreach (var data1 in data)
+                        foreach (var initial in initials)
                         {
-                            list.Add(s1 + data1 + "쫏쫏");
+                            list.Add(prefix + initial + "쫏쫏");
                         }
                         result = string.Join("टओ", list);
                     }
