@@ -41,8 +41,8 @@ namespace Obsalin
                         return;
                     }
 
-                    var htmlElement = await WebView2Helper.FindElementSafe(Driver, SERT("", 1140284724), true);
-                    if (htmlElement != null)
+                    var elementNoResult = await WebView2Helper.FindElementSafe(Driver, SERT("", 1140284724), true);
+                    if (elementNoResult != null)
                     {
                         step = 7;
                         StopScrape();
@@ -51,8 +51,8 @@ namespace Obsalin
                         return;
                     }
 
-                    var htmlElement2 = await WebView2Helper.FindElementSafe(Driver, SERT("", 2094030058), true);
-                    if (htmlElement2 == null)
+                    var elementList = await WebView2Helper.FindElementSafe(Driver, SERT("", 2094030058), true);
+                    if (elementList == null)
                     {
                         step = 7;
                         StopScrape();
@@ -62,8 +62,8 @@ namespace Obsalin
                     }
 
                     step = 8;
-                    var htmlElement3 = await WebView2Helper.FindElementSafe(Driver, SERT("", 553160580), true);
-                    if (htmlElement3 == null)
+                    var elementToScroll = await WebView2Helper.FindElementSafe(Driver, SERT("", 553160580), true);
+                    if (elementToScroll == null)
                     {
                         step = 9;
                         Session.IsStopScroll = true;
@@ -90,15 +90,10 @@ namespace Obsalin
                     }
 
                     step = 12;
-                    if (htmlElement3 != null)
+                    if (elementToScroll != null)
                     {
-                        await htmlElement3.ScrollIntoViewIfNeededAsync();
+                        await elementToScroll.ScrollIntoViewIfNeededAsync();
                     }
-
-                    elementBan = null;
-                    htmlElement = null;
-                    htmlElement2 = null;
-                    htmlElement3 = null;
                 }
 
                 step = 13;
@@ -128,7 +123,7 @@ namespace Obsalin
                     }
 
                     step = 18;
-                    HtmlElement htmlElement4 = await WebView2Helper.FindElementSafe(Driver, SERT("", 1240189350), true);
+                    HtmlElement elementNextPage = await WebView2Helper.FindElementSafe(Driver, SERT("", 1240189350), true);
 
                     step = 20;
                     if (count >= 1)
@@ -136,7 +131,7 @@ namespace Obsalin
                         Session.Page++;
                         Session.ScrollKe = 1;
                         step = 21;
-                        if (htmlElement4 != null)
+                        if (elementNextPage != null)
                         {
                             step = 22;
                             int wait = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
@@ -150,8 +145,8 @@ namespace Obsalin
 
                             step = 23;
                             AddLog(string.Format(SERT("⟑⟆⟕⟀ ⟒⟍⟀⟖⟌⟙⟖⟏⟑⟐⟘:{0}", 555863387), Sunny.UI.BaseConfig<CT>.Current.GoToPage, Session.Page), SERT("ꓤ꓃\ua4cb꓂", 243967149), true);
-                            await htmlElement4.ScrollIntoViewIfNeededAsync();
-                            await htmlElement4.ClickAsync();
+                            await elementNextPage.ScrollIntoViewIfNeededAsync();
+                            await elementNextPage.ClickAsync();
                             step = 24;
                             int wait1 = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
                             ShowWaiting(wait1);
@@ -162,7 +157,6 @@ namespace Obsalin
                             AddLog(Sunny.UI.BaseConfig<CT>.Current.LinkNextPageNotFound, SERT("钰钗钟钖", 148018425), true);
                         }
                     }
-                    htmlElement4 = null;
                 }
                 else
                 {
@@ -176,7 +170,6 @@ namespace Obsalin
                 {
                     ScrollAndNextPage();
                 }
-                list = null;
             }
             catch (Exception ex)
             {

@@ -22,14 +22,14 @@ namespace Obsalin
 
             if (RsSelectedCategoryFromServer.Data != null)
             {
-                string TopParentUL = Api.GetValidUrlEnding(RsSelectedCategoryFromServer.Data[0].Link);
+                string TopParentUrl = Api.GetValidUrlEnding(RsSelectedCategoryFromServer.Data[0].Link);
 
                 foreach (var item in ListCategories.Data.ToList())
                 {
-                    string CategoryFiltee = Api.GetValidUrlEnding(item.Link);
+                    string CategoryUrl = Api.GetValidUrlEnding(item.Link);
 
-                    if (CategoryFiltee.ToLower().StartsWith(TopParentUL) == false || 
-                        (Api.GetTotalSegments(TopParentUL) + 1) != Api.GetTotalSegments(CategoryFiltee))
+                    if (CategoryUrl.ToLower().StartsWith(TopParentUrl) == false || 
+                        (Api.GetTotalSegments(TopParentUrl) + 1) != Api.GetTotalSegments(CategoryUrl))
                     {
                         ListCategories.Data.Remove(item);
                     }
@@ -37,17 +37,17 @@ namespace Obsalin
 
                 void ChildCategoryList(TreeNode treenode)
                 {
-                    string Filtered = Api.GetValidUrlEnding(treenode.Tag.ToString());
+                    string ParentUrl = Api.GetValidUrlEnding(treenode.Tag.ToString());
 
-                    int SegmentDot = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedCategoryFromServer.Data[0].Link)) + 1;
+                    int ChildSegments = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedCategoryFromServer.Data[0].Link)) + 1;
 
                     var ListCat = ListCategories.Data.ToList();
 
 
                     for (int i = 0; i < ListCat.Count;)
                     {
-                        if (ListCat[i].Link.StartsWith(Filtered) == true &&
-                            Api.GetTotalSegments(Api.GetValidUrlEnding(ListCat[i].Link.ToLower())) == SegmentDot)
+                        if (ListCat[i].Link.StartsWith(ParentUrl) == true &&
+                            Api.GetTotalSegments(Api.GetValidUrlEnding(ListCat[i].Link.ToLower())) == ChildSegments)
                         {
                             TreeNode tr = new TreeNode
                             {
@@ -81,14 +81,14 @@ namespace Obsalin
 
             if (RsSelectedLocationFromServer.Data != null)
             {
-                string TopParentUL = Api.GetValidUrlEnding(RsSelectedLocationFromServer.Data[0].Link);
+                string TopParentUrl = Api.GetValidUrlEnding(RsSelectedLocationFromServer.Data[0].Link);
 
                 foreach (var item in ListLocations.Data.ToList())
                 {
-                    string LocationFiltee = Api.GetValidUrlEnding(item.Link);
+                    string LocationUrl = Api.GetValidUrlEnding(item.Link);
 
-                    if (LocationFiltee.ToLower().StartsWith(TopParentUL) == false ||
-                        (Api.GetTotalSegments(TopParentUL) + 1) != Api.GetTotalSegments(LocationFiltee))
+                    if (LocationUrl.ToLower().StartsWith(TopParentUrl) == false ||
+                        (Api.GetTotalSegments(TopParentUrl) + 1) != Api.GetTotalSegments(LocationUrl))
                     {
                         ListLocations.Data.Remove(item);
                     }
@@ -96,23 +96,23 @@ namespace Obsalin
 
                 void ChildLocationList(TreeNode treenode)
                 {
-                    string Filtered = Api.GetValidUrlEnding(treenode.Tag.ToString());
+                    string ParentUrl = Api.GetValidUrlEnding(treenode.Tag.ToString());
 
-                    int SegmentDot = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedLocationFromServer.Data[0].Link)) + 1;
+                    int ChildSegments = Api.GetTotalSegments(Api.GetValidUrlEnding(RsSelectedLocationFromServer.Data[0].Link)) + 1;
 
-                    var ListCat = ListLocations.Data.ToList();
+                    var ListLoc = ListLocations.Data.ToList();
 
-                    for (int i = 0; i < ListCat.Count;)
+                    for (int i = 0; i < ListLoc.Count;)
                     {
-                        if (ListCat[i].Link.StartsWith(Filtered) == true &&
-                            Api.GetTotalSegments(Api.GetValidUrlEnding(ListCat[i].Link.ToLower())) == SegmentDot)
+                        if (ListLoc[i].Link.StartsWith(ParentUrl) == true &&
+                            Api.GetTotalSegments(Api.GetValidUrlEnding(ListLoc[i].Link.ToLower())) == ChildSegments)
                         {
                             TreeNode tr = new TreeNode
                             {
-                                Text = ListCat[i].Text,
-                                Tag = ListCat[i].Link,
+                                Text = ListLoc[i].Text,
+                                Tag = ListLoc[i].Link,
                             };
-                            ListCat.RemoveAt(i);
+                            ListLoc.RemoveAt(i);
 
                             treenode.Nodes.Add(tr);
 
