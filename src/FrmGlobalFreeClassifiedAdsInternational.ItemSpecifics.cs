@@ -12,8 +12,7 @@ namespace Obsalin
         #region Item-Specifics
         private string GetCategoryId(string Category)
         {
-            string result = "";
-            return result;
+            return "";
 
         }
         #endregion

@@ -21,18 +21,18 @@ namespace Obsalin
     {
         private async void StartScrape()
         {
-            int bStep = 0;
+            int step = 0;
             try
             {
-                bStep = 1;
+                step = 1;
                 if (string.IsNullOrEmpty(SaveToList.Text))
                 {
                     ShowWarningDialog(BaseConfig<CT>.Current.SelectListBeforeStart, false);
                     return;
                 }
-                bStep = 2;
+                step = 2;
                 BtnProses.Enabled = false;
-                bStep = 3;
+                step = 3;
                 /* SETTING */
                 Session.Category = Category.Text;
                 Session.Country = Country.Text;
@@ -40,12 +40,12 @@ namespace Obsalin
                 Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
                 Session.IsDebug = IsDebug.Checked;
                 Session.IsLoadImage = IsLoadImages.Checked;
-                bStep = 4;
+                step = 4;
                 /* DEBUGING */
                 Session.LastProcess = "";
                 /* LOGIN STUFF */
                 AddLog(BaseConfig<CT>.Current.Starting, "Browser initializing...", false);
-                ((dynamic)FrmMenu).BinderSetFileName(Account, global::Module1.SERT("댼", 2098508556));
+                FrmMenu.BinderSetFileName(Account, global::Module1.SERT("댼", 2098508556));
 
                 /* CLEAR, PASSING AND RESET EXPORT DATA */
                 Log.ClearData();
@@ -85,21 +85,21 @@ namespace Obsalin
                 Session.JmlInsert = 0;
                 Session.JmlUpdate = 0;
                 Session.JmlIgnored = 0;
-                bStep = 5;
+                step = 5;
 
                 /* SAVE TO DATABASE */
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
                 Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
-                bStep = 6;
+                step = 6;
 
                 /* INIT BROWSER */
                 await Browser.InitDriver("");
             }
             catch (Exception ex)
             {
-                AddLog(string.Format("{0} {1}", bStep, ex.Message), "Exception", false);
+                AddLog(string.Format("{0} {1}", step, ex.Message), "Exception", false);
                 StopScrape();
             }
         }

@@ -221,28 +221,14 @@ namespace Obsalin
             {
                 stepBrowser = 1;
 
-                string SessionFolder = string.Concat(new string[]
-                {
-                    App.PathSessions,
-                    this.Account.Code,
-                    "\\",
-                    this.Account.Id,
-                    "\\"
-                });
+                string SessionFolder = App.PathSessions + this.Account.Code + "\\" + this.Account.Id + "\\";
 
                 string ID_Category = GetCategoryId(Session.Category);
                 string ID_Country = GetCountryId(Session.Country);
 
                 ID_Country = ID_Country.SplitFirst("@", false);
 
-                string OpeningUrl = string.Concat(new string[]
-                {
-                    "",
-                    ID_Country,
-                    UrlUtama,
-                    "/",
-                    ID_Category
-                });
+                string OpeningUrl = ID_Country + UrlUtama + "/" + ID_Category;
 
                 ObsalinBrowserConfig Cfg = new ObsalinBrowserConfig
                 {
